@@ -47,6 +47,7 @@ namespace LORVOTIX
                     }
                     else
                     {
+                        pl.Dispose();
                         break;
                     }
 
@@ -68,7 +69,7 @@ namespace LORVOTIX
                         // Cancelling a point prompt leaves the command entirely, and the
                         // transaction is disposed without commit, so nothing from this pass is
                         // added.
-                        if (Result1.Status != PromptStatus.OK) return;
+                        if (Result1.Status != PromptStatus.OK) { pl.Dispose(); acText_x.Dispose(); acText_y.Dispose(); return; }
 
                         dxyz0[i] = Result1.Value;
                         pt_collection2d.Add(new Point2d(dxyz0[i].X, dxyz0[i].Y));

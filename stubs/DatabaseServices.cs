@@ -11,7 +11,10 @@ public record struct ObjectId
     internal DBObject Object;
 }
 
-public class DBObject;
+public class DBObject : IDisposable
+{
+    public void Dispose() { }
+}
 
 public class Entity : DBObject;
 
