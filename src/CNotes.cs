@@ -21,9 +21,6 @@ namespace LORVOTIX
 
             Editor ed = Application.DocumentManager.MdiActiveDocument.Editor;
 
-            //定义法向量
-            Vector3d nxl = ed.CurrentUserCoordinateSystem.CoordinateSystem3d.Zaxis;
-
             double height = 1.2;
             // Repeats until the height prompt is cancelled; each pass labels one point in its own
             // transaction.
@@ -120,8 +117,7 @@ namespace LORVOTIX
 
                     PolylineTools.CreatePolyline(pl, pt_collection2d);
 
-                    ObjectId plyId;
-                    plyId = Tools.AddToModelSpace(acCurDB, pl);
+                    Tools.AddToModelSpace(acCurDB, pl);
 
                     tran.Commit();
                 }

@@ -24,8 +24,6 @@ public record PromptDoubleResult(PromptStatus Status, double Value);
 
 public class Editor
 {
-    public Matrix3d CurrentUserCoordinateSystem => new();
-
     public void WriteMessage(string message) => Console.Write(message);
 
     public PromptDoubleResult GetDouble(PromptDoubleOptions options)

@@ -11,17 +11,4 @@ public record struct Point3d(double X, double Y, double Z)
     public override string ToString() => $"({X},{Y},{Z})";
 }
 
-public record struct Vector3d(double X, double Y, double Z);
-
 public class Point2dCollection : List<Point2d>;
-
-// Only the world coordinate system is known here.
-public struct Matrix3d
-{
-    public CoordinateSystem3d CoordinateSystem3d => new();
-}
-
-public struct CoordinateSystem3d
-{
-    public Vector3d Zaxis => new(0, 0, 1);
-}
