@@ -36,8 +36,7 @@ namespace LORVOTIX
                     // The last height entered becomes the default for the next pass, starting at
                     // 1.2.
                     textheight.DefaultValue = height;
-                    PromptDoubleResult textheight_result;
-                    textheight_result = ed.GetDouble(textheight);
+                    PromptDoubleResult textheight_result = ed.GetDouble(textheight);
                     if (textheight_result.Status == PromptStatus.OK)
                     {
                         height = textheight_result.Value;
@@ -148,12 +147,8 @@ namespace LORVOTIX
         /// </summary>
         public static double Radius(double Convexity, double Chordl)           //半径的计算
         {
-            double angle = 0;
-            angle = 4 * Math.Atan(Convexity);
-            double DD = Chordl / (2 * Math.Sin(angle / 2));
-            DD = Math.Abs(DD);
-
-            return DD;
+            double angle = 4 * Math.Atan(Convexity);
+            return Math.Abs(Chordl / (2 * Math.Sin(angle / 2)));
         }
     }
 }
