@@ -53,21 +53,21 @@ namespace LORVOTIX
                     DBText acText_x = new DBText();
                     DBText acText_y = new DBText();
 
-                    string[] keywords = new string[2];
-                    keywords[0] = "\n指定需要标注的点位";
-                    keywords[1] = "\n指定文字注记位置";
+                    string[] prompts = new string[2];
+                    prompts[0] = "\n指定需要标注的点位";
+                    prompts[1] = "\n指定文字注记位置";
 
                     for (int i = 0; i < 2; i++)
                     {
-                        PromptPointOptions Result = new PromptPointOptions(keywords[i]);
-                        PromptPointResult Result1 = ed.GetPoint(Result);
-                        ed.WriteMessage(Result1.Value.ToString());
+                        PromptPointOptions options = new PromptPointOptions(prompts[i]);
+                        PromptPointResult result = ed.GetPoint(options);
+                        ed.WriteMessage(result.Value.ToString());
                         // Cancelling a point prompt leaves the command entirely, and the
                         // transaction is disposed without commit, so nothing from this pass is
                         // added.
-                        if (Result1.Status != PromptStatus.OK) { pl.Dispose(); acText_x.Dispose(); acText_y.Dispose(); return; }
+                        if (result.Status != PromptStatus.OK) { pl.Dispose(); acText_x.Dispose(); acText_y.Dispose(); return; }
 
-                        dxyz0[i] = Result1.Value;
+                        dxyz0[i] = result.Value;
                         pt_collection2d.Add(new Point2d(dxyz0[i].X, dxyz0[i].Y));
                     }
 

@@ -32,11 +32,11 @@ namespace LORVOTIX
             CUITools.AddMacro(cS, "直线标注", "^C^C_ZXBCZJ", "ID_ZXBCZJ", "标注直线的边长", currentPath + "\\Imange" + "\\ZXBCZJ.BMP");
             CUITools.AddMacro(cS, "坐标标注", "^C^C_COORDZJ", "ID_COORDZJ", "标注指定点位的坐标", currentPath + "\\Imange" + "\\COORDZJ.BMP");
 
-            var sourceMenues = new StringCollection();
-            sourceMenues.Add("ZDCASS");
+            var aliases = new StringCollection();
+            aliases.Add("ZDCASS");
 
             // Items are added only when the pop menu is returned; -1 appends each at the end.
-            var acPopup = CUITools.AddPopMenu(cS.MenuGroup, "中地CASS", sourceMenues, "ID_ZDCASS");
+            var acPopup = CUITools.AddPopMenu(cS.MenuGroup, "中地CASS", aliases, "ID_ZDCASS");
             if (acPopup != null)
             {
                 CUITools.AddMenuItem(acPopup, -1, null, "ID_DDXBCZJ");
