@@ -47,7 +47,7 @@ namespace LORVOTIX
                         break;
                     }
 
-                    Point3d[] dxyz0 = new Point3d[2];
+                    Point3d[] points = new Point3d[2];
 
                     Point2dCollection pt_collection2d = new Point2dCollection();
                     DBText acText_x = new DBText();
@@ -67,49 +67,49 @@ namespace LORVOTIX
                         // added.
                         if (result.Status != PromptStatus.OK) { pl.Dispose(); acText_x.Dispose(); acText_y.Dispose(); return; }
 
-                        dxyz0[i] = result.Value;
-                        pt_collection2d.Add(new Point2d(dxyz0[i].X, dxyz0[i].Y));
+                        points[i] = result.Value;
+                        pt_collection2d.Add(new Point2d(points[i].X, points[i].Y));
                     }
 
                     // The leader runs left when the label position is at or left of the picked
                     // point, otherwise right.
-                    if (dxyz0[0].X >= dxyz0[1].X)
+                    if (points[0].X >= points[1].X)
                     {
                         // Leader length grows with the digit count of the label position's Y, e.g.
                         // height 1.2 and Y 3456 gives 1.2 * (4 + 5) = 10.8.
-                        pt_collection2d.Add(new Point2d(dxyz0[1].X - height * (NumBit(dxyz0[1].Y) + 5), dxyz0[1].Y));
-                        acText_x.Position = new Point3d(dxyz0[1].X - height * (NumBit(dxyz0[1].Y) + 4.5), dxyz0[1].Y, dxyz0[1].Z);
+                        pt_collection2d.Add(new Point2d(points[1].X - height * (NumBit(points[1].Y) + 5), points[1].Y));
+                        acText_x.Position = new Point3d(points[1].X - height * (NumBit(points[1].Y) + 4.5), points[1].Y, points[1].Z);
                         acText_x.Height = height;
                         // The X label shows the point's Y value and the Y label its X value, in
                         // surveying order, to three decimals.
-                        acText_x.TextString = "X" + String.Format("{0:0.000}", dxyz0[0].Y);
+                        acText_x.TextString = "X" + String.Format("{0:0.000}", points[0].Y);
                         acText_x.HorizontalMode = TextHorizontalMode.TextLeft;
                         acText_x.VerticalMode = TextVerticalMode.TextBottom;
                         // With bottom alignment 0.1 above the leader, the X text sits over the
                         // line; the Y text hangs 0.1 below it.
-                        acText_x.AlignmentPoint = new Point3d(dxyz0[1].X - height * (NumBit(dxyz0[1].Y) + 4.5), dxyz0[1].Y + 0.1, dxyz0[1].Z);
-                        acText_y.Position = new Point3d(dxyz0[1].X - height * (NumBit(dxyz0[1].Y) + 4.5), dxyz0[1].Y, dxyz0[1].Z);
+                        acText_x.AlignmentPoint = new Point3d(points[1].X - height * (NumBit(points[1].Y) + 4.5), points[1].Y + 0.1, points[1].Z);
+                        acText_y.Position = new Point3d(points[1].X - height * (NumBit(points[1].Y) + 4.5), points[1].Y, points[1].Z);
                         acText_y.Height = height;
-                        acText_y.TextString = "Y" + String.Format("{0:0.000}", dxyz0[0].X);
+                        acText_y.TextString = "Y" + String.Format("{0:0.000}", points[0].X);
                         acText_y.HorizontalMode = TextHorizontalMode.TextLeft;
                         acText_y.VerticalMode = TextVerticalMode.TextTop;
-                        acText_y.AlignmentPoint = new Point3d(dxyz0[1].X - height * (NumBit(dxyz0[1].Y) + 4.5), dxyz0[1].Y - 0.1, dxyz0[1].Z);
+                        acText_y.AlignmentPoint = new Point3d(points[1].X - height * (NumBit(points[1].Y) + 4.5), points[1].Y - 0.1, points[1].Z);
                     }
-                    else if (dxyz0[0].X < dxyz0[1].X)
+                    else if (points[0].X < points[1].X)
                     {
-                        pt_collection2d.Add(new Point2d(dxyz0[1].X + height * (NumBit(dxyz0[1].Y) + 5), dxyz0[1].Y));
-                        acText_x.Position = new Point3d(dxyz0[1].X, dxyz0[1].Y, dxyz0[1].Z);
+                        pt_collection2d.Add(new Point2d(points[1].X + height * (NumBit(points[1].Y) + 5), points[1].Y));
+                        acText_x.Position = new Point3d(points[1].X, points[1].Y, points[1].Z);
                         acText_x.Height = height;
-                        acText_x.TextString = "X" + String.Format("{0:0.000}", dxyz0[0].Y);
+                        acText_x.TextString = "X" + String.Format("{0:0.000}", points[0].Y);
                         acText_x.HorizontalMode = TextHorizontalMode.TextLeft;
                         acText_x.VerticalMode = TextVerticalMode.TextBottom;
-                        acText_x.AlignmentPoint = new Point3d(dxyz0[1].X, dxyz0[1].Y + 0.1, dxyz0[1].Z);
-                        acText_y.Position = new Point3d(dxyz0[1].X, dxyz0[1].Y, dxyz0[1].Z);
+                        acText_x.AlignmentPoint = new Point3d(points[1].X, points[1].Y + 0.1, points[1].Z);
+                        acText_y.Position = new Point3d(points[1].X, points[1].Y, points[1].Z);
                         acText_y.Height = height;
-                        acText_y.TextString = "Y" + String.Format("{0:0.000}", dxyz0[0].X);
+                        acText_y.TextString = "Y" + String.Format("{0:0.000}", points[0].X);
                         acText_y.HorizontalMode = TextHorizontalMode.TextLeft;
                         acText_y.VerticalMode = TextVerticalMode.TextTop;
-                        acText_y.AlignmentPoint = new Point3d(dxyz0[1].X, dxyz0[1].Y - 0.1, dxyz0[1].Z);
+                        acText_y.AlignmentPoint = new Point3d(points[1].X, points[1].Y - 0.1, points[1].Z);
                     }
                     // Texts are added before the polyline; the commit below covers both.
                     Tools.AddToModelSpace(acCurDB, acText_x, acText_y);
